@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class koleksioni : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        // Keeps pickups spinning on all three axes every frame.
+        transform.Rotate(5.0f, 5.0f, 5.0f*Time.deltaTime);
+    }
+}

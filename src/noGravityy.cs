@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// All hooks are empty; the component does nothing at runtime.
+/// </summary>
+public class noGravityy : MonoBehaviour {
+
+    public noGravityy() { }
+    // Use this for initialization
+    public void Start () {
+    
+    }
+    void OnCollisionStay(Collision other)
+    {
+
+    }
+    // Update is called once per frame
+    void Update () {
+    
+    }
+}

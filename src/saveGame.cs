@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.IO;
+
+public class saveGame : MonoBehaviour {
+
+    public DirectoryInfo vendndodhja;
+    public FileInfo teksti;
+    public string path;
+    public byte count;
+
+	// Use this for initialization
+	void Start () {
+        vendndodhja = new DirectoryInfo(Directory.GetCurrentDirectory());
+        print(vendndodhja);
+        // The file sits in the process working directory, joined with a backslash separator.
+        path = string.Format(vendndodhja + "\\GameSave.txt");
+        if (File.Exists(path))
+        {
+            print("double brocoli");
+        }
+        else
+        {
+            // Closing releases the handle from File.Create so the file can be opened for reading
+            // right after.
+            File.Create(string.Format(path)).Close();
+        }
+
+        FileInfo file = new FileInfo(path);
+        StreamReader reader = file.OpenText();
+        string a = reader.ReadToEnd();
+        print(a);
+    }
+
+	void OnTriggerEnter (Collider other) {
+	}
+
+	void Update () {
+    
+    }
+}
