@@ -12,8 +12,8 @@ public class saveGame : MonoBehaviour {
 	void Start () {
         vendndodhja = new DirectoryInfo(Directory.GetCurrentDirectory());
         print(vendndodhja);
-        // The file sits in the process working directory, joined with a backslash separator.
-        path = string.Format(vendndodhja + "\\GameSave.txt");
+        // The file sits in the process working directory.
+        path = Path.Combine(vendndodhja.FullName, "GameSave.txt");
         if (File.Exists(path))
         {
             print("double brocoli");
