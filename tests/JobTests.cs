@@ -215,4 +215,14 @@ public class JobTests
         Send(zone, "OnTriggerExit", ball);
         Assert.Equal(string.Empty, zone.warning.text);
     }
+
+    [Fact]
+    public void ExamplePicksUpBothPickupsAndWins()
+    {
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        Console.SetIn(new StringReader("right\nenter pickup1\nenter pickup2\nenter goal\n"));
+        Program.Main();
+        Assert.StartsWith(" Count : 120 | CONGRATULATIONS YOU WON!!! |", output.ToString().Trim().Split('\n').Last());
+    }
 }
