@@ -12,6 +12,6 @@ public class koleksioni : MonoBehaviour {
 	void Update () {
 
         // Keeps pickups spinning on all three axes every frame.
-        transform.Rotate(5.0f, 5.0f, 5.0f*Time.deltaTime);
+        transform.Rotate(5.0f*Time.deltaTime, 5.0f*Time.deltaTime, 5.0f*Time.deltaTime);
     }
 }

@@ -16,7 +16,7 @@ public class randomColor : MonoBehaviour {
         {
             // i always points at the renderer just added.
             vargu1.Add(a.GetComponent<Renderer>());
-            vargu1[i].material = vargu2[Random.Range(0, 4)];
+            vargu1[i].material = vargu2[Random.Range(0, vargu2.Length)];
             print(a.name);
             i++;
         }                    

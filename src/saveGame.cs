@@ -28,6 +28,7 @@ public class saveGame : MonoBehaviour {
         FileInfo file = new FileInfo(path);
         StreamReader reader = file.OpenText();
         string a = reader.ReadToEnd();
+        reader.Close();
         print(a);
     }
 

@@ -159,7 +159,7 @@ public class JobTests
         MeshRenderer[] grounds = Enumerable.Range(0, 20).Select(i => Make("toka").AddComponent<MeshRenderer>()).ToArray();
         Make().AddComponent<randomColor>().vargu2 = materials;
         Engine.Frame();
-        Assert.All(grounds, g => Assert.Contains(g.material, materials.Take(4)));
+        Assert.All(grounds, g => Assert.Contains(g.material, materials));
     }
 
     [Fact]
