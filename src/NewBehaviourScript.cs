@@ -27,7 +27,7 @@ public class NewBehaviourScript : MonoBehaviour
         sfera = GetComponent<Rigidbody>();
         SetText();
         WINtext.text = string.Empty;
-        winparty.gameObject.SetActive(false);
+        winparty.SetActive(false);
     }
 
     // Update is called once per frame

@@ -10,7 +10,7 @@ public class drejtimi : MonoBehaviour
     {
         // The offset is fixed at start, so this object follows the ball's position without turning
         // with it.
-        drejtimi1 = transform.position - sfera.transform.position;
+        drejtimi1 = transform.position - sfera.position;
     }
 
     // Update is called once per frame
@@ -18,7 +18,7 @@ public class drejtimi : MonoBehaviour
     {
         // Hidden every frame and shown only while Caps Lock is held.
         komponenta.enabled = false;
-        transform.position = sfera.transform.position + drejtimi1;
+        transform.position = sfera.position + drejtimi1;
         if (Input.GetKey(KeyCode.CapsLock))
             komponenta.enabled = true;
     }

@@ -35,6 +35,6 @@ public class kamera : MonoBehaviour{
         Vector3 position = new Vector3(0.0f, 0.0f, -dis);
         rrotullimi = Quaternion.Euler(-y, x, 0.0f);
         vektori.position = lookat.position + rrotullimi * position;
-        vektori.transform.LookAt(lojtari.transform.position);
+        vektori.LookAt(lojtari.transform.position);
     }
 }

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class noGravityy : MonoBehaviour {
 
-    public noGravityy() { }
     // Use this for initialization
     public void Start () {
     

@@ -22,7 +22,7 @@ public class saveGame : MonoBehaviour {
         {
             // Closing releases the handle from File.Create so the file can be opened for reading
             // right after.
-            File.Create(string.Format(path)).Close();
+            File.Create(path).Close();
         }
 
         FileInfo file = new FileInfo(path);

@@ -27,7 +27,7 @@ public class spawn : MonoBehaviour {
                 break;
             i = 0;
             // The int overload excludes 3, so the result is 1 or 2.
-            randomNumber = UnityEngine.Random.Range(1,3);
+            randomNumber = Random.Range(1,3);
             switch (randomNumber)
             {
                 case 1:

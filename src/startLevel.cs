@@ -5,8 +5,6 @@ using UnityEngine.UI;
 /// </summary>
 public class startLevel : MonoBehaviour {
 
-    public startLevel (){}
-
     // Use this for initialization
     void Start () {
     

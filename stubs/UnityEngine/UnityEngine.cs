@@ -98,7 +98,6 @@ public class GameObject : Object
     }
 
     public Transform transform => (Transform)components[0];
-    public GameObject gameObject => this;
     public void SetActive(bool value) { activeSelf = value; }
     public bool CompareTag(string tag) => this.tag == tag;
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
