@@ -4,8 +4,8 @@ public class kamera : MonoBehaviour{
 
     public GameObject lojtari;
     public Transform lookat;
-    private Camera kamera1;
-    private Transform vektori;
+    private Camera mainCamera;
+    private Transform cachedTransform;
     private Quaternion rrotullimi;
     /// <summary>
     /// Mouse movement summed over frames: x turns the view sideways, y turns it up and down.
@@ -16,8 +16,8 @@ public class kamera : MonoBehaviour{
 
     void Start()
     {
-        kamera1 = Camera.main;
-        vektori = transform;
+        mainCamera = Camera.main;
+        cachedTransform = transform;
     }
 
     void Update()
@@ -34,7 +34,7 @@ public class kamera : MonoBehaviour{
         // The camera sits dis units behind the orbit point, turned by the summed mouse angles.
         Vector3 position = new Vector3(0.0f, 0.0f, -dis);
         rrotullimi = Quaternion.Euler(-y, x, 0.0f);
-        vektori.position = lookat.position + rrotullimi * position;
-        vektori.LookAt(lojtari.transform.position);
+        cachedTransform.position = lookat.position + rrotullimi * position;
+        cachedTransform.LookAt(lojtari.transform.position);
     }
 }

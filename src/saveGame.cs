@@ -27,9 +27,9 @@ public class saveGame : MonoBehaviour {
 
         FileInfo file = new FileInfo(path);
         StreamReader reader = file.OpenText();
-        string a = reader.ReadToEnd();
+        string text = reader.ReadToEnd();
         reader.Close();
-        print(a);
+        print(text);
     }
 
 	void OnTriggerEnter (Collider other) {
