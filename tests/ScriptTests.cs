@@ -7,9 +7,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
-    public JobTests() { Engine.Clear(); }
+    public ScriptTests() { Engine.Clear(); }
 
     static GameObject Make(string tag = "Untagged")
     {
@@ -153,7 +153,7 @@ public class JobTests
     }
 
     [Fact]
-    public void GroundGetsOneOfTheFirstFourMaterials()
+    public void GroundGetsOneOfTheMaterials()
     {
         Material[] materials = Enumerable.Range(0, 5).Select(i => new Material()).ToArray();
         MeshRenderer[] grounds = Enumerable.Range(0, 20).Select(i => Make("toka").AddComponent<MeshRenderer>()).ToArray();
